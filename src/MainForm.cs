@@ -167,9 +167,8 @@ namespace RainDoll
                     if (SourceFile != null)
                     {
                         fileChooser.InitialDirectory = SourceFile.DirectoryName;
-                        // Every occurrence of the extension text is removed, not only the trailing
-                        // one, so "a.txt.b.txt" becomes "a.b".
-                        fileChooser.FileName = SourceFile.Name.Replace(SourceFile.Extension, "");
+                        // Only the last extension is removed, so "a.txt.b.txt" becomes "a.txt.b".
+                        fileChooser.FileName = Path.GetFileNameWithoutExtension(SourceFile.Name);
                     }
                     if (this.Operation == Operations.Encrypt)
                     {
@@ -186,9 +185,8 @@ namespace RainDoll
                         if (temp.EndsWith(".rdoll"))
                             temp = temp.Substring
                                 (0, temp.Length - ".rdoll".Length);
-                        // Uses the last dot of the name without ".rdoll"; a name with no dot makes
-                        // LastIndexOf return -1 and Substring throw.
-                        string ext = temp.Substring(temp.LastIndexOf('.'));
+                        // Uses the extension of the name without ".rdoll", empty when it has no dot.
+                        string ext = Path.GetExtension(temp);
                         fileChooser.Filter = string.Format("Decrypted \"{0}\" file (*{0})|*{0}",
                             ext) + "|All files (*.*)|*.*";
                         fileChooser.AddExtension = true;

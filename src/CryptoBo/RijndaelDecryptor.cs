@@ -1,0 +1,18 @@
+using System.IO;
+using System.Security.Cryptography;
+
+namespace CryptoBo
+{
+    public class RijndaelDecryptor : CryptoOperation
+    {
+        public RijndaelDecryptor(Stream source, Stream destination, DeriveBytes passwordDeriver)
+            : base(source, destination, passwordDeriver)
+        {
+        }
+
+        protected override ICryptoTransform CreateTransform()
+        {
+            return rijndael.CreateDecryptor();
+        }
+    }
+}
