@@ -7,6 +7,9 @@ using System.Windows.Forms;
 using CryptoBo;
 using Xunit;
 
+// The windows are driven across threads; other tests running beside them make that flaky under Mono.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace RainDoll.Tests
 {
     /// <summary>
@@ -27,7 +30,7 @@ namespace RainDoll.Tests
         void Stop()
         {
             if (thread.IsAlive)
-                form.Invoke(new Action(form.Close));
+                form.BeginInvoke(new Action(form.Close));
             thread.Join(10000);
         }
 
@@ -41,11 +44,21 @@ namespace RainDoll.Tests
             }
         }
 
+        /// <summary>
+        /// Runs on the thread of the given form, failing the test rather than waiting for ever.
+        /// </summary>
+        static T OnThread<T>(Form owner, Func<T> action)
+        {
+            var result = owner.BeginInvoke(action);
+            Assert.True(result.AsyncWaitHandle.WaitOne(30000), "timed out");
+            return (T)owner.EndInvoke(result);
+        }
+
         static Form OpenForm(Func<Form, bool> match)
         {
             Form found = null;
-            WaitFor(() => (found = Application.OpenForms.Cast<Form>().ToList().FirstOrDefault(match)) != null
-                          && found.IsHandleCreated);
+            WaitFor(() => (found = Application.OpenForms.Cast<Form>().ToList()
+                .FirstOrDefault(f => match(f) && f.IsHandleCreated && f.Visible)) != null);
             return found;
         }
 
@@ -57,7 +70,7 @@ namespace RainDoll.Tests
                 .Invoke(null, new object[] { args }));
             thread.IsBackground = true;
             thread.Start();
-            form = (MainForm)OpenForm(f => f is MainForm);
+            form = (MainForm)OpenForm(f => f is MainForm && f != form);
         }
 
         string InFolder(string name)
@@ -67,7 +80,13 @@ namespace RainDoll.Tests
 
         T OnForm<T>(string control, Func<Control, T> read)
         {
-            return (T)form.Invoke(new Func<T>(() => read(form.Controls.Find(control, true)[0])));
+            return OnThread(form, () => read(form.Controls.Find(control, true)[0]));
+        }
+
+        void WaitForJobEnd(string icon)
+        {
+            // The controls are enabled again once the job has ended.
+            WaitFor(() => OnForm("goButton", c => c.Enabled) && OnForm("destPictureButton", c => ((Button)c).ImageKey) == icon);
         }
 
         void Click(string control)
@@ -97,24 +116,29 @@ namespace RainDoll.Tests
             Start(InFolder("plain.bin"), InFolder("plain.bin.rdoll"));
             Click("goButton");
             var prompt = OpenForm(f => f is PasswordPrompt);
-            prompt.Invoke(new Action(() =>
+            OnThread(prompt, () =>
             {
                 prompt.Controls.OfType<TextBox>().Single().Text = "right";
                 ((Button)prompt.AcceptButton).PerformClick();
-            }));
-            WaitFor(() => OnForm("destPictureButton", c => ((Button)c).ImageKey) == "OK");
+                return true;
+            });
+            WaitForJobEnd("OK");
             Assert.Equal(0, OnForm("keyButton", c => ((Button)c).ImageIndex));
             Click("keyButton");
             Assert.Equal(1, OnForm("keyButton", c => ((Button)c).ImageIndex));
 
             Start("/start", InFolder("plain.bin.rdoll"), InFolder("wrong.bin"), "wrong");
             var error = OpenForm(f => !(f is MainForm));
-            error.Invoke(new Action(error.Close));
-            WaitFor(() => OnForm("destPictureButton", c => ((Button)c).ImageKey) == "ERROR");
+            OnThread(error, () =>
+            {
+                error.Close();
+                return true;
+            });
+            WaitForJobEnd("ERROR");
             Assert.Equal(1, OnForm("keyButton", c => ((Button)c).ImageIndex));
 
             Start("/start", InFolder("plain.bin.rdoll"), InFolder("out.bin"), "right");
-            WaitFor(() => OnForm("destPictureButton", c => ((Button)c).ImageKey) == "OK");
+            WaitForJobEnd("OK");
             Assert.Equal(plain, File.ReadAllBytes(InFolder("out.bin")));
         }
 
@@ -124,9 +148,9 @@ namespace RainDoll.Tests
             File.WriteAllBytes(InFolder("hundred.bin"), new byte[100]);
             Start(InFolder("hundred.bin"));
             var bytesWritten = typeof(MainForm).GetMethod("crypto_BytesWritten", BindingFlags.Instance | BindingFlags.NonPublic);
-            form.Invoke(new Action(() => bytesWritten.Invoke(form, new object[] { null, new StreamWriteEventArgs(37) })));
+            OnThread(form, () => bytesWritten.Invoke(form, new object[] { null, new StreamWriteEventArgs(37) }));
             Assert.Equal("35", OnForm("destPictureButton", c => ((Button)c).ImageKey));
-            form.Invoke(new Action(() => bytesWritten.Invoke(form, new object[] { null, new StreamWriteEventArgs(63) })));
+            OnThread(form, () => bytesWritten.Invoke(form, new object[] { null, new StreamWriteEventArgs(63) }));
             Assert.Equal("100", OnForm("destPictureButton", c => ((Button)c).ImageKey));
         }
     }
