@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Forms;
 using CryptoBo;
@@ -127,7 +128,16 @@ namespace RainDoll.Tests
             Click("keyButton");
             Assert.Equal(1, OnForm("keyButton", c => ((Button)c).ImageIndex));
 
-            Start("/start", InFolder("plain.bin.rdoll"), InFolder("wrong.bin"), "wrong");
+            // Made with a fixed salt, since a wrong key passes the padding check for about one
+            // salt in 256.
+            var salt = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 };
+            using (var fixedSalt = File.Create(InFolder("fixed.rdoll")))
+            {
+                fixedSalt.Write(BitConverter.GetBytes(salt.Length), 0, 4);
+                fixedSalt.Write(salt, 0, salt.Length);
+                new RijndaelEncryptor(new MemoryStream(plain), fixedSalt, new Rfc2898DeriveBytes("right", salt, 1001)).Operate();
+            }
+            Start("/start", InFolder("fixed.rdoll"), InFolder("wrong.bin"), "wrong");
             var error = OpenForm(f => !(f is MainForm));
             OnThread(error, () =>
             {
