@@ -172,16 +172,15 @@ namespace RainDoll
                     }
                     if (this.Operation == Operations.Encrypt)
                     {
-                        // This dereferences SourceFile, so it needs a source file to be chosen
-                        // first.
+                        // With no source chosen yet, the first filter has an empty extension.
                         fileChooser.Filter = string.Format("RainDoll encrypted \"{0}\" file (*{0}.rdoll)|*{0}.rdoll",
-                            SourceFile.Extension)
+                            SourceFile == null ? "" : SourceFile.Extension)
                             + "|RainDoll encrypted file (*.rdoll)|*.rdoll|All files (*.*)|*.*";
                         fileChooser.AddExtension = true;
                     }
                     else
                     {
-                        string temp = SourceFile.Name;
+                        string temp = SourceFile == null ? "" : SourceFile.Name;
                         if (temp.EndsWith(".rdoll"))
                             temp = temp.Substring
                                 (0, temp.Length - ".rdoll".Length);
@@ -346,6 +345,10 @@ namespace RainDoll
                 return;
             }
             #endregion
+            // The streams are disposed only after the background job ends, in crypto_Result or in
+            // the error handler, which also covers a bad header.
+            dq.Enqueue(source);
+            dq.Enqueue(destination);
             // Returning here leaves both streams open and the controls disabled.
             if (Password == null)
             {
@@ -394,10 +397,6 @@ namespace RainDoll
             TotalBytesWritten = 0;
             crypto.BytesWritten += crypto_BytesWritten;
             crypto.Completed += crypto_Completed;
-            // The streams are disposed only after the background job ends, in crypto_Result or in
-            // the error handler.
-            dq.Enqueue(source);
-            dq.Enqueue(destination);
             Action<CryptoOperation> c = wrapCrypto;
             // Runs on a thread-pool thread; the delegate is passed as state so crypto_Result can
             // call EndInvoke on it.
@@ -453,7 +452,7 @@ namespace RainDoll
             catch (Exception e)
             {
                 MessageBox.Show("Operation failed due to " + e.GetType().ToString());
-                destPictureButton.ImageKey = "ERROR";
+                this.Invoke(new Action(() => destPictureButton.ImageKey = "ERROR"));
             }
             finally
             {
@@ -463,7 +462,7 @@ namespace RainDoll
                 crypto = null;
                 enableControls(true);
                 if (quit)
-                    this.Close();
+                    this.Invoke(new Action(this.Close));
             }
         }
 

@@ -24,6 +24,7 @@ namespace RainDoll.Tests
 
         public void Dispose()
         {
+            Control.CheckForIllegalCrossThreadCalls = false;
             Stop();
             Directory.Delete(folder, true);
         }
@@ -109,6 +110,22 @@ namespace RainDoll.Tests
         }
 
         [Fact]
+        public void DestinationDialogOpensBeforeAnySource()
+        {
+            Start();
+            Click("destButton");
+            var dialog = OpenForm(f => f.Text == "Save As");
+            OnThread(dialog, () =>
+            {
+                // The file name box is the one combo box that starts empty.
+                dialog.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = InFolder("chosen.bin");
+                ((Button)dialog.AcceptButton).PerformClick();
+                return true;
+            });
+            WaitFor(() => OnForm("destFileLabel", c => c.Text) == "chosen.bin");
+        }
+
+        [Fact]
         public void PromptedKeyEncrypts_WrongKeyShowsErrorAndClearsKey()
         {
             var plain = new byte[30000];
@@ -150,6 +167,13 @@ namespace RainDoll.Tests
             Start("/start", InFolder("plain.bin.rdoll"), InFolder("out.bin"), "right");
             WaitForJobEnd("OK");
             Assert.Equal(plain, File.ReadAllBytes(InFolder("out.bin")));
+
+            // The job's own thread must reach the window only through Invoke.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            Start("/q", InFolder("plain.bin.rdoll"), InFolder("quit.bin"), "right");
+            Click("goButton");
+            Assert.True(thread.Join(30000), "the window did not close");
+            Assert.Equal(plain, File.ReadAllBytes(InFolder("quit.bin")));
         }
 
         [Fact]
