@@ -9,9 +9,9 @@ namespace RainDoll.Tests
 {
     public class CryptoOperationTests
     {
-        static readonly byte[] salt = { 1, 2, 3, 4, 5, 6, 7, 8 };
+        internal static readonly byte[] salt = { 1, 2, 3, 4, 5, 6, 7, 8 };
 
-        static byte[] Encrypt(byte[] plain, string key)
+        internal static byte[] Encrypt(byte[] plain, string key)
         {
             var destination = new MemoryStream();
             new RijndaelEncryptor(new MemoryStream(plain), destination, new Rfc2898DeriveBytes(key, salt, 1001)).Operate();

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Forms;
 using CryptoBo;
@@ -147,13 +146,8 @@ namespace RainDoll.Tests
 
             // Made with a fixed salt, since a wrong key passes the padding check for about one
             // salt in 256.
-            var salt = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 };
-            using (var fixedSalt = File.Create(InFolder("fixed.rdoll")))
-            {
-                fixedSalt.Write(BitConverter.GetBytes(salt.Length), 0, 4);
-                fixedSalt.Write(salt, 0, salt.Length);
-                new RijndaelEncryptor(new MemoryStream(plain), fixedSalt, new Rfc2898DeriveBytes("right", salt, 1001)).Operate();
-            }
+            File.WriteAllBytes(InFolder("fixed.rdoll"), BitConverter.GetBytes(CryptoOperationTests.salt.Length)
+                .Concat(CryptoOperationTests.salt).Concat(CryptoOperationTests.Encrypt(plain, "right")).ToArray());
             Start("/start", InFolder("fixed.rdoll"), InFolder("wrong.bin"), "wrong");
             var error = OpenForm(f => !(f is MainForm));
             OnThread(error, () =>
