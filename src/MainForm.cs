@@ -434,10 +434,9 @@ namespace RainDoll
                 this.Invoke(new Action<bool>(enableControls), value);
                 return;
             }
-            bool v;
             // Disables or enables every input button together so the job's inputs cannot change
             // while it runs.
-            keyButton.Enabled = goButton.Enabled = v = destButton.Enabled = srcButton.Enabled = srcPictureButton.Enabled = value;
+            keyButton.Enabled = goButton.Enabled = destButton.Enabled = srcButton.Enabled = srcPictureButton.Enabled = value;
         }
 
         /// <summary>
