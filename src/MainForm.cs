@@ -180,12 +180,12 @@ namespace RainDoll
                     }
                     else
                     {
-                        string temp = SourceFile == null ? "" : SourceFile.Name;
-                        if (temp.EndsWith(".rdoll"))
-                            temp = temp.Substring
-                                (0, temp.Length - ".rdoll".Length);
+                        string name = SourceFile == null ? "" : SourceFile.Name;
+                        if (name.EndsWith(".rdoll"))
+                            name = name.Substring
+                                (0, name.Length - ".rdoll".Length);
                         // Uses the extension of the name without ".rdoll", empty when it has no dot.
-                        string ext = Path.GetExtension(temp);
+                        string ext = Path.GetExtension(name);
                         fileChooser.Filter = string.Format("Decrypted \"{0}\" file (*{0})|*{0}",
                             ext) + "|All files (*.*)|*.*";
                         fileChooser.AddExtension = true;
