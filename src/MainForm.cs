@@ -480,11 +480,11 @@ namespace RainDoll
                     TotalBytesWritten += p;
                     // Computes a percentage of the source length; for decryption the header is not
                     // counted, and an empty source causes division by zero.
-                    int ImageIndex = (int)((TotalBytesWritten * 100) / SourceFile.Length);
+                    int percent = (int)((TotalBytesWritten * 100) / SourceFile.Length);
                     // Rounds down to a multiple of 5 to match the image keys "0" to "100"; 37
                     // becomes 35.
-                    ImageIndex = lower5(ImageIndex);
-                    destPictureButton.ImageKey = ImageIndex.ToString();
+                    percent = lower5(percent);
+                    destPictureButton.ImageKey = percent.ToString();
                 };
             if (destPictureButton.InvokeRequired)
                 destPictureButton.Invoke(a, e.BytesWritten);
