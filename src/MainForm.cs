@@ -500,7 +500,7 @@ namespace RainDoll
         [STAThread]
         static void Main(string[] args)
         {
-            var Main = new MainForm();
+            var form = new MainForm();
             bool sourceSet = false;
             bool destSet = false;
             bool passSet = false;
@@ -510,48 +510,48 @@ namespace RainDoll
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i].ToLower() == "/start")
-                    Main.start = true;
+                    form.start = true;
                 else if (args[i].ToLower() == "/e" || args[i].ToLower() == "/encrypt")
                 {
-                    Main.Operation = Operations.Encrypt;
+                    form.Operation = Operations.Encrypt;
                     opSet = true;
                     // Unless a destination was given explicitly, it is recomputed each time the
                     // operation changes.
                     if (destSet == false)
-                        Main.guessDest();
+                        form.guessDest();
                 }
                 else if (args[i].ToLower() == "/d" || args[i].ToLower() == "/decrypt")
                 {
-                    Main.Operation = Operations.Decrypt;
+                    form.Operation = Operations.Decrypt;
                     opSet = true;
                     if (destSet == false)
-                        Main.guessDest();
+                        form.guessDest();
                 }
                 else if (args[i].ToLower() == "/q")
-                    Main.quit = true;
+                    form.quit = true;
                 else if (sourceSet == false)
                 {
-                    Main.SourceFile = new FileInfo(args[i]);
+                    form.SourceFile = new FileInfo(args[i]);
                     sourceSet = true;
                     // An operation flag given before the source wins over guessing from the file
                     // extension.
                     if (opSet == false)
-                        Main.guessOp();
+                        form.guessOp();
                     if (destSet == false)
-                        Main.guessDest();
+                        form.guessDest();
                 }
                 else if (destSet == false)
                 {
-                    Main.DestinationFile = new FileInfo(args[i]);
+                    form.DestinationFile = new FileInfo(args[i]);
                     destSet = true;
                 }
                 else if (passSet == false)
                 {
-                    Main.Password = args[i];
+                    form.Password = args[i];
                     passSet = true;
                 }
             }
-            Application.Run(Main);
+            Application.Run(form);
         }
     }
 }
